@@ -75,7 +75,7 @@ namespace XW4XNA
                     RemoveNodeAnimation(l_pFTKModel, context);
                     
                     ApplyAction(l_pFTKModel, l_pFTKModel->pXSILitePart->pActionNamesList->ppString[i], context);
-                    System.String l_ClipName = FTKUtil.FTKUtil.CSIBCString2String(l_pFTKModel->pXSILitePart->pActionNamesList->ppString[i]);
+                    System.String l_ClipName = CSIBCString2String(l_pFTKModel->pXSILitePart->pActionNamesList->ppString[i]);
                     // The clip name doubles as the key in m_Root.Animations. A repeated action
                     // name therefore adds its channels to the clip that already exists.
                     ConvertNodeAnimationFromCrosswalk(FTKUtil.FTKSceneUtility.GetRootModel(m_pFTKScene), m_Root, l_ClipName, context);

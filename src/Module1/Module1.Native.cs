@@ -1,0 +1,112 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+/// <summary>
+/// The native entry points, C runtime functions and module state that the first part of Module1
+/// uses. The methods are declarations only: they stand for code of the original native module.
+/// </summary>
+internal partial class Module1
+{
+    [FixedAddressValueType]
+    internal static bool ho;
+    [FixedAddressValueType]
+    internal static bool hp;
+    [FixedAddressValueType]
+    internal static bool hq;
+    [FixedAddressValueType]
+    internal static bool hz;
+    [FixedAddressValueType]
+    internal static int hr;
+    [FixedAddressValueType]
+    internal static unsafe delegate*<void>* ig;
+    [FixedAddressValueType]
+    internal static unsafe delegate*<void>* ih;
+    [FixedAddressValueType]
+    internal static uint ie;
+    [FixedAddressValueType]
+    internal static unsafe NativeCpp._Fac_node* ke;
+    [FixedAddressValueType]
+    internal static uint __native_dllmain_reason;
+    [FixedAddressValueType]
+    internal static uint __native_vcclrit_reason;
+    [FixedAddressValueType]
+    internal static __enative_startup_state __native_startup_state;
+
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern bool qj();
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern bool qk();
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void qn();
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void rb(b.LanguageSupport* p0);
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void re();
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void rr(object p0);
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern object rs();
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void rt();
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void sx(NativeCpp._Fac_node* p0);
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void tc(SIFileInterface* p0);
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int un(FloatArray* p0, int p1);
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int ux(StringArray* p0, int p1);
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int vk(IntList* p0, int p1);
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int vo(FloatList* p0, int p1);
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int vz(PtrList* p0, int p1, int p2);
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int wo(FiList* p0, int p1, int p2);
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int wp(FjList* p0, int p1, int p2);
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int wq(FkList* p0, int p1, int p2);
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int wr(FlList* p0, int p1, int p2);
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void _app_exit_callback();
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void _exit_callback();
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe uint _atexit_m_appdomain(delegate*<void> p0);
+    [DllImport("msvcr90d.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void* bsearch(void* p0, void* p1, uint p2, uint p3, void* p4);
+    [DllImport("msvcr90d.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void qsort(void* p0, uint p1, uint p2, void* p3);
+    [DllImport("msvcr90d.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int fprintf(_iobuf* p0, sbyte* p1);
+}
