@@ -11,12 +11,7 @@ namespace XW4XNA.Tests
         static void AssertKeyframe(double in_Seconds, Matrix in_Transform, AnimationKeyframe in_Keyframe)
         {
             Assert.Equal(TimeSpan.FromSeconds(in_Seconds), in_Keyframe.Time);
-            float[] l_Actual = Matrix.ToFloatArray(in_Keyframe.Transform);
-            float[] l_Expected = Matrix.ToFloatArray(in_Transform);
-            for (int i = 0; i < 16; i++)
-            {
-                Assert.Equal(l_Expected[i], l_Actual[i], 4);
-            }
+            Pipeline.AssertNear(in_Transform, in_Keyframe.Transform);
         }
 
         [Fact]

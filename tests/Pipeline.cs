@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using Microsoft.Xna.Framework;
 using MonoGame.Framework.Content.Pipeline.Builder;
 using XW4XNA;
 
@@ -23,6 +25,11 @@ namespace XW4XNA.Tests
             l_Manager.AddAssembly(typeof(Importer).Assembly.Location);
             PipelineBuildEvent l_Event = new PipelineBuildEvent { SourceFile = in_File, DestFile = Path.Combine(l_Work, "bin", "out.xnb"), Importer = in_Importer, Processor = in_Processor };
             return (T)l_Manager.ProcessContent(l_Event);
+        }
+
+        public static void AssertNear(Matrix in_Expected, Matrix in_Actual)
+        {
+            Xunit.Assert.Equal(Matrix.ToFloatArray(in_Expected).Select(l_Value => System.Math.Round(l_Value, 4)), Matrix.ToFloatArray(in_Actual).Select(l_Value => System.Math.Round(l_Value, 4)));
         }
     }
 }
