@@ -38,21 +38,15 @@ static unsafe class COLLADAReader
         List<IntPtr> l_Images = new List<IntPtr>();
         foreach (XElement l_Image in l_Collada.Descendants(l_Ns + "image"))
         {
-            CSLImage* l_pImage = in_pScene->New<CSLImage>();
-            l_pImage->pName = in_pScene->NewString((string)l_Image.Attribute("id"));
-            l_pImage->pFileName = in_pScene->NewString(Uri.UnescapeDataString(l_Image.Element(l_Ns + "init_from").Value.Trim()).Replace('\\', '/'));
-            l_Images.Add((IntPtr)l_pImage);
+            l_Images.Add((IntPtr)XSIReader.NewImage(in_pScene, (string)l_Image.Attribute("id"), Uri.UnescapeDataString(l_Image.Element(l_Ns + "init_from").Value.Trim())));
         }
-        in_pScene->pImageLibrary->ppImages = (CSLImage**)in_pScene->NewArray(l_Images);
-        in_pScene->pImageLibrary->iNbImages = l_Images.Count;
 
         List<IntPtr> l_Materials = new List<IntPtr>();
         foreach (XElement l_Material in l_Collada.Descendants(l_Ns + "material"))
         {
             l_Materials.Add((IntPtr)ReadMaterial(in_pScene, l_Ns, MaterialName(l_Material), l_Find((string)l_Material.Element(l_Ns + "instance_effect").Attribute("url"))));
         }
-        in_pScene->pMaterialLibrary->ppMaterials = (CSLXSIMaterial**)in_pScene->NewArray(l_Materials);
-        in_pScene->pMaterialLibrary->iNbMaterials = l_Materials.Count;
+        XSIReader.SetLibraries(in_pScene, l_Images, l_Materials);
 
         XElement l_InstanceScene = l_Collada.Descendants(l_Ns + "instance_visual_scene").FirstOrDefault();
         XElement l_VisualScene = l_InstanceScene != null ? l_Find((string)l_InstanceScene.Attribute("url")) : l_Collada.Descendants(l_Ns + "visual_scene").First();
@@ -80,6 +74,8 @@ static unsafe class COLLADAReader
             int[] l_Counts = Ints(l_VertexWeights.Element(l_Ns + "vcount"));
             int[] l_Values = Ints(l_VertexWeights.Element(l_Ns + "v"));
             int l_Stride = l_VertexWeights.Elements(l_Ns + "input").Max(l_Input => (int)l_Input.Attribute("offset")) + 1;
+            int l_JointOffset = (int)l_JointInput.Attribute("offset");
+            int l_WeightOffset = (int)l_WeightInput.Attribute("offset");
 
             List<SLVertexWeight>[] l_Weights = l_Joints.Select(l_Joint => new List<SLVertexWeight>()).ToArray();
             int l_Position = 0;
@@ -87,8 +83,8 @@ static unsafe class COLLADAReader
             {
                 for (int i = 0; i < l_Counts[l_Vertex]; i++, l_Position += l_Stride)
                 {
-                    int l_Joint = l_Values[l_Position + (int)l_JointInput.Attribute("offset")];
-                    float l_Weight = l_WeightValues[l_Values[l_Position + (int)l_WeightInput.Attribute("offset")]];
+                    int l_Joint = l_Values[l_Position + l_JointOffset];
+                    float l_Weight = l_WeightValues[l_Values[l_Position + l_WeightOffset]];
                     l_Weights[l_Joint].Add(new SLVertexWeight { iVertexIndex = l_Vertex, fWeight = 100 * l_Weight });
                 }
             }

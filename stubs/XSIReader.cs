@@ -58,13 +58,8 @@ static unsafe class XSIReader
         List<IntPtr> l_Images = new List<IntPtr>();
         foreach (XSITemplate l_Image in l_File.All("XSI_ImageLibrary").SelectMany(l_Library => l_Library.All("XSI_Image")))
         {
-            CSLImage* l_pImage = in_pScene->New<CSLImage>();
-            l_pImage->pName = in_pScene->NewString(l_Image.Name);
-            l_pImage->pFileName = in_pScene->NewString(l_Image.Text(0).Replace('\\', '/'));
-            l_Images.Add((IntPtr)l_pImage);
+            l_Images.Add((IntPtr)NewImage(in_pScene, l_Image.Name, l_Image.Text(0)));
         }
-        in_pScene->pImageLibrary->ppImages = (CSLImage**)in_pScene->NewArray(l_Images);
-        in_pScene->pImageLibrary->iNbImages = l_Images.Count;
 
         List<IntPtr> l_Materials = new List<IntPtr>();
         foreach (XSITemplate l_Material in l_File.All("XSI_MaterialLibrary").SelectMany(l_Library => l_Library.All("XSI_Material")))
@@ -89,8 +84,7 @@ static unsafe class XSIReader
             }
             l_Materials.Add((IntPtr)NewMaterial(in_pScene, l_Material.Name, l_Shaders));
         }
-        in_pScene->pMaterialLibrary->ppMaterials = (CSLXSIMaterial**)in_pScene->NewArray(l_Materials);
-        in_pScene->pMaterialLibrary->iNbMaterials = l_Materials.Count;
+        SetLibraries(in_pScene, l_Images, l_Materials);
 
         foreach (XSITemplate l_Model in l_File.All("SI_Model"))
         {
@@ -265,6 +259,25 @@ static unsafe class XSIReader
     }
 
     // Builders shared with the COLLADA reader.
+
+    /// <summary>
+    /// An image whose file is relative to the scene file, with `/` or `\` separators.
+    /// </summary>
+    internal static CSLImage* NewImage(CSLScene* in_pScene, string in_Name, string in_FileName)
+    {
+        CSLImage* l_pImage = in_pScene->New<CSLImage>();
+        l_pImage->pName = in_pScene->NewString(in_Name);
+        l_pImage->pFileName = in_pScene->NewString(in_FileName.Replace('\\', '/'));
+        return l_pImage;
+    }
+
+    internal static void SetLibraries(CSLScene* in_pScene, List<IntPtr> in_Images, List<IntPtr> in_Materials)
+    {
+        in_pScene->pImageLibrary->ppImages = (CSLImage**)in_pScene->NewArray(in_Images);
+        in_pScene->pImageLibrary->iNbImages = in_Images.Count;
+        in_pScene->pMaterialLibrary->ppMaterials = (CSLXSIMaterial**)in_pScene->NewArray(in_Materials);
+        in_pScene->pMaterialLibrary->iNbMaterials = in_Materials.Count;
+    }
 
     internal static CSLXSISubComponentAttributeList** NewAttributeLists(CSLScene* in_pScene)
     {
