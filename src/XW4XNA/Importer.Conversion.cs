@@ -82,8 +82,13 @@ namespace XW4XNA
                     // relative to the scene file.
                     for (int j = 0; j < l_pShader->iNbConnections; ++j)
                     {
+                        if (CSIBCString2String(l_pShader->ppConnections[j]->pName) != "diffuse")
+                        {
+                            continue;
+                        }
+
                         CSLImage* l_pImage = m_pFTKScene->pImageLibrary->FindImage(CSIBCString2String(l_pShader->ppConnections[j]->pImageName));
-                        if (CSIBCString2String(l_pShader->ppConnections[j]->pName) == "diffuse" && l_pImage != null)
+                        if (l_pImage != null)
                         {
                             l_Material.Texture = new ExternalReference<Microsoft.Xna.Framework.Content.Pipeline.Graphics.TextureContent>(
                                 CSIBCString2String(l_pImage->pFileName), new ContentIdentity(CSIBCString2String(m_pFTKScene->pFileName)));
