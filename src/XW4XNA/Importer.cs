@@ -118,9 +118,8 @@ namespace XW4XNA
         }
 
         /// <summary>
-        /// Depth-first search for a node that has a template and no 3D-model parent. The loop does
-        /// not stop at the first match, so a later child's result overwrites an earlier one, even
-        /// with null.
+        /// Depth-first search for a node that has a template and no 3D-model parent. The loop stops
+        /// at the first child whose subtree gives one.
         /// </summary>
         public CSLModel* FindFirstModel(CSLModel* in_pNode)
         {
@@ -134,7 +133,7 @@ namespace XW4XNA
             {
                 int l_nbChildren = FTKUtil.FTKNodeUtility.GetChildCount(in_pNode);
 
-                for (int i = 0; i < l_nbChildren; ++i)
+                for (int i = 0; (l_pModel == null) && (i < l_nbChildren); ++i)
                 {
                     l_pModel = FindFirstModel(in_pNode->ppChildren[i]);
                 }
