@@ -20,16 +20,14 @@ namespace XW4XNA
     public class Processor : ContentProcessor<NodeContent, ModelContent>
     {
         /// <summary>
-        /// Runs the stock ModelProcessor first, then attaches skinning data to the model's Tag:
-        /// bone names, inverse bind poses and the imported clips.
+        /// Gathers the skinning data and freezes the mesh transforms on the input, then runs the
+        /// stock ModelProcessor and attaches that data to the model's Tag: bone names, inverse bind
+        /// poses and the imported clips.
         /// </summary>
         public override ModelContent Process(NodeContent input, ContentProcessorContext context)
         {
             XSIAnimationData l_AnimationData = null;
             ModelContent l_ModelContent = null;
-
-            ModelProcessor l_Processor = new ModelProcessor();
-            l_ModelContent = l_Processor.Process(input, context);
 
             l_AnimationData = new XSIAnimationData();
 
@@ -41,8 +39,6 @@ namespace XW4XNA
             // order is depth-first, and BoneNames[i] pairs with BoneInvBindPoses[i].
             ComputeInverseBindPose(input, l_AnimationData);
             l_AnimationData.AnimationContentDictionary = input.Animations;
-            
-            l_ModelContent.Tag = l_AnimationData; 
 
             // Mesh transforms are frozen only when bones exist. Otherwise meshes keep their node
             // transforms.
@@ -50,6 +46,11 @@ namespace XW4XNA
             {
                 FreezeMeshTransform(input);
             }
+
+            ModelProcessor l_Processor = new ModelProcessor();
+            l_ModelContent = l_Processor.Process(input, context);
+
+            l_ModelContent.Tag = l_AnimationData; 
 
             return (l_ModelContent);
         }
