@@ -1868,12 +1868,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Sets the list up again as empty without freeing the buffer. Only ReleaseFloatList frees it.
+    /// Sets the list up again as empty, freeing the buffer it owns.
     /// </summary>
     internal static unsafe void ResetFloatList(
         FloatList* _this)
     {
-        InitFloatList(_this, 0);
+        ClearFloatList(_this);
     }
 
     internal static unsafe void ReleaseIntList(
