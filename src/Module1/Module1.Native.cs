@@ -18,15 +18,15 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static bool hz;
     [FixedAddressValueType]
-    internal static int hr;
+    internal static int ReferenceCount;
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* ig;
+    internal static unsafe delegate*<void>* __onexitbegin_m;
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* ih;
+    internal static unsafe delegate*<void>* __onexitend_m;
     [FixedAddressValueType]
-    internal static uint ie;
+    internal static uint __exit_list_size;
     [FixedAddressValueType]
-    internal static unsafe NativeCpp._Fac_node* ke;
+    internal static unsafe NativeCpp._Fac_node* FacetListHead;
     [FixedAddressValueType]
     internal static uint __native_dllmain_reason;
     [FixedAddressValueType]

@@ -933,7 +933,7 @@ internal partial class Module1
         {
             // The decrement happens before the callback, and its result is kept, so that only the
             // caller that brought the count to zero runs re(), and it does so after the callback.
-            bool lastReference = (Interlocked.Decrement(ref hr) == 0);
+            bool lastReference = (Interlocked.Decrement(ref ReferenceCount) == 0);
             _app_exit_callback();
             if ((byte)(lastReference ? 1 : 0) != 0)
             {
@@ -956,7 +956,7 @@ internal partial class Module1
         // exception, so neither one is lost.
         try
         {
-            bool lastReference = (Interlocked.Decrement(ref hr) == 0);
+            bool lastReference = (Interlocked.Decrement(ref ReferenceCount) == 0);
             RunAppExitCallback();
             if (lastReference)
             {
@@ -997,7 +997,7 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref hr);
+                Interlocked.Increment(ref ReferenceCount);
                 referenceTaken = true;
             }
             rb(p0);
@@ -1240,9 +1240,9 @@ internal partial class Module1
         if (EnsureAndCheckStoredObject() == expected)
         {
             IntPtr ptr = Marshal.AllocHGlobal(128);
-            ig = (delegate*<void>*)_encode_pointer(ptr.ToPointer());
-            ih = ig;
-            ie = 32u;
+            __onexitbegin_m = (delegate*<void>*)_encode_pointer(ptr.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32u;
             result = 1;
         }
         return result;
@@ -1365,12 +1365,12 @@ internal partial class Module1
                 xk(lockId);
                 locked = true;
             }
-            while (ke != null)
+            while (FacetListHead != null)
             {
-                node = ke;
+                node = FacetListHead;
                 // Reads the next pointer from the head before the node is destroyed, because
                 // destroying it frees the memory.
-                ke = *(NativeCpp._Fac_node**)ke;
+                FacetListHead = *(NativeCpp._Fac_node**)FacetListHead;
                 DestroyFacetNode(node, 1u);
             }
         }
@@ -1406,7 +1406,7 @@ internal partial class Module1
     internal static unsafe void AddFacet(
         NativeCpp.locale.facet* _Facptrarg)
     {
-        if (ke == null)
+        if (FacetListHead == null)
         {
             _AtModuleExit_m(&_Fac_tidy_m);
         }
@@ -1418,7 +1418,7 @@ internal partial class Module1
         {
             if (node != null)
             {
-                *(NativeCpp._Fac_node**)node = ke;
+                *(NativeCpp._Fac_node**)node = FacetListHead;
                 *(NativeCpp.locale.facet**)((byte*)node + 4) = _Facptrarg;
                 result = node;
                 constructed = true;
@@ -1436,7 +1436,7 @@ internal partial class Module1
                 delete((void*)node);
             }
         }
-        ke = result;
+        FacetListHead = result;
     }
 
     [SpecialName]
