@@ -42,55 +42,55 @@ internal partial class Module1
     public static extern bool qk();
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void qn();
+    public static extern void InitializeDefaultAppDomain();
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void rb(b.LanguageSupport* p0);
+    public static extern unsafe void InitializeModule(b.LanguageSupport* p0);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void re();
+    public static extern void OnLastReferenceReleased();
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void rr(object p0);
+    public static extern void AllocStoredHandle(object p0);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern object rs();
+    public static extern object GetStoredTarget();
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void rt();
+    public static extern void FreeStoredHandle();
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void sx(NativeCpp._Fac_node* p0);
+    public static extern unsafe void FacetNodeDestructor(NativeCpp._Fac_node* p0);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void tc(SIFileInterface* p0);
+    public static extern unsafe void CloseBaseFileInterface(SIFileInterface* p0);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int un(FloatArray* p0, int p1);
+    public static extern unsafe int ResizeFloatArray(FloatArray* p0, int p1);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int ux(StringArray* p0, int p1);
+    public static extern unsafe int ResizeStringArray(StringArray* p0, int p1);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int vk(IntList* p0, int p1);
+    public static extern unsafe int ResizeIntList(IntList* p0, int p1);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int vo(FloatList* p0, int p1);
+    public static extern unsafe int ResizeFloatList(FloatList* p0, int p1);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int vz(PtrList* p0, int p1, int p2);
+    public static extern unsafe int ResizePtrList(PtrList* p0, int p1, int p2);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int wo(FiList* p0, int p1, int p2);
+    public static extern unsafe int ResizeFiList(FiList* p0, int p1, int p2);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int wp(FjList* p0, int p1, int p2);
+    public static extern unsafe int ResizeFjList(FjList* p0, int p1, int p2);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int wq(FkList* p0, int p1, int p2);
+    public static extern unsafe int ResizeFkList(FkList* p0, int p1, int p2);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int wr(FlList* p0, int p1, int p2);
+    public static extern unsafe int ResizeFlList(FlList* p0, int p1, int p2);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _app_exit_callback();

@@ -61,19 +61,19 @@ internal partial class Module1
     public static extern void Sleep(uint p0);
     [DllImport("msvcr90d.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void xa(string p0, Exception p1);
+    public static extern void ReportModuleLoadFailure(string p0, Exception p1);
     [DllImport("msvcr90d.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void xa(string p0);
+    public static extern void ReportModuleLoadFailure(string p0);
     [DllImport("msvcr90d.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void xb();
     [DllImport("msvcr90d.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void xc(Exception p0, Exception p1);
+    public static extern void ReportCleanupFailure(Exception p0, Exception p1);
     [DllImport("msvcr90d.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void xd(EventHandler p0);
+    public static extern void RegisterUnloadHandler(EventHandler p0);
     [DllImport("msvcr90d.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _cexit();
@@ -103,7 +103,7 @@ internal partial class Module1
     public static extern unsafe void xh(NativeCpp.ab* p0);
     [DllImport("msvcp90d.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* xi(NativeCpp.ab* p0);
+    public static extern unsafe sbyte* c_str(NativeCpp.ab* p0);
     [DllImport("msvcr90d.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* @new(uint p0);
@@ -115,10 +115,10 @@ internal partial class Module1
     public static extern unsafe void xj(void* p0);
     [DllImport("msvcr90d.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void xk(int p0);
+    public static extern void _lock(int p0);
     [DllImport("msvcr90d.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void xl(int p0);
+    public static extern void _unlock(int p0);
     [DllImport("msvcp90d.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe NativeCpp.exception* xm(NativeCpp.exception* p0, NativeCpp.exception* p1);
@@ -431,16 +431,16 @@ internal partial class Module1
     public static extern unsafe int aaq(CSLXSIMaterial* p0);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe CXSIParser* aar(CSLScene* p0);
+    public static extern unsafe CXSIParser* GetParser(CSLScene* p0);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* aas(CSIBCString* p0);
+    public static extern unsafe sbyte* GetText(CSIBCString* p0);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void aat(CSIBCString* p0);
     [DllImport("msvcr90d.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* ady(sbyte* p0, sbyte* p1);
+    public static extern unsafe sbyte* FindSubstring(sbyte* p0, sbyte* p1);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe CSLModel* aau(CSLEnvelope* p0);
@@ -877,18 +877,19 @@ internal partial class Module1
         b.LanguageSupport* p0)
     {
         SetHandleMessage((HandleSlot*)p0, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        qn();
+        InitializeDefaultAppDomain();
     }
 
     /// <summary>
-    /// Stores the message first, then calls xd with OnAppDomainExit as the handler.
+    /// Stores the message first, then calls RegisterUnloadHandler with OnAppDomainExit as the
+    /// handler.
     /// </summary>
     [DebuggerStepThrough]
     internal static unsafe void OnUnloadRegistrationFailed(
         b.LanguageSupport* p0)
     {
         SetHandleMessage((HandleSlot*)p0, "The C++ module failed to load during registration for the unload events.\n");
-        xd(new EventHandler(OnAppDomainExit));
+        RegisterUnloadHandler(new EventHandler(OnAppDomainExit));
     }
 
     internal static void RunAppExitCallback()
@@ -932,19 +933,21 @@ internal partial class Module1
         if (ExitRegistered != 0 && Interlocked.Exchange(ref ExitSignaled, 1) == 0)
         {
             // The decrement happens before the callback, and its result is kept, so that only the
-            // caller that brought the count to zero runs re(), and it does so after the callback.
+            // caller that brought the count to zero runs OnLastReferenceReleased(), and it does so
+            // after the callback.
             bool lastReference = (Interlocked.Decrement(ref ReferenceCount) == 0);
             _app_exit_callback();
             if ((byte)(lastReference ? 1 : 0) != 0)
             {
-                re();
+                OnLastReferenceReleased();
             }
         }
     }
 
     /// <summary>
     /// Cleanup path used when startup fails after the reference count was raised. It runs the
-    /// application exit callback. The caller that brings the count to zero also runs re().
+    /// application exit callback. The caller that brings the count to zero also runs
+    /// OnLastReferenceReleased().
     /// </summary>
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
@@ -952,24 +955,24 @@ internal partial class Module1
         b.LanguageSupport* p0, 
         Exception innerException)
     {
-        // Any failure during cleanup is reported to xc together with the original startup
-        // exception, so neither one is lost.
+        // Any failure during cleanup is reported to ReportCleanupFailure together with the original
+        // startup exception, so neither one is lost.
         try
         {
             bool lastReference = (Interlocked.Decrement(ref ReferenceCount) == 0);
             RunAppExitCallback();
             if (lastReference)
             {
-                re();
+                OnLastReferenceReleased();
             }
         }
         catch (Exception cleanupException)
         {
-            xc(innerException, cleanupException);
+            ReportCleanupFailure(innerException, cleanupException);
         }
         catch
         {
-            xc(innerException, (Exception)null);
+            ReportCleanupFailure(innerException, (Exception)null);
         }
     }
 
@@ -1000,7 +1003,7 @@ internal partial class Module1
                 Interlocked.Increment(ref ReferenceCount);
                 referenceTaken = true;
             }
-            rb(p0);
+            InitializeModule(p0);
         }
         catch (Exception startupException)
         {
@@ -1008,7 +1011,7 @@ internal partial class Module1
             {
                 ReleaseOnFailure(p0, startupException);
             }
-            xa(GetHandleMessage((HandleSlot*)p0), startupException);
+            ReportModuleLoadFailure(GetHandleMessage((HandleSlot*)p0), startupException);
         }
         catch
         {
@@ -1016,7 +1019,7 @@ internal partial class Module1
             {
                 ReleaseOnFailure(p0, (Exception)null);
             }
-            xa(GetHandleMessage((HandleSlot*)p0), (Exception)null);
+            ReportModuleLoadFailure(GetHandleMessage((HandleSlot*)p0), (Exception)null);
         }
     }
 
@@ -1109,14 +1112,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The handle field is cleared before rr stores the new value.
+    /// The handle field is cleared before AllocStoredHandle stores the new value.
     /// </summary>
     [DebuggerStepThrough]
     internal static unsafe void SetStoredObject(
         object value)
     {
         StoredHandle = null;
-        rr(value);
+        AllocStoredHandle(value);
     }
 
     [DebuggerStepThrough]
@@ -1124,7 +1127,7 @@ internal partial class Module1
     internal static bool HasStoredObject()
     {
         int present;
-        if (rs() == null)
+        if (GetStoredTarget() == null)
         {
             present = 0;
         }
@@ -1138,7 +1141,7 @@ internal partial class Module1
     /// <summary>
     /// Creates the lock object on first use and resets the depth to 0. Every call then raises the
     /// depth by one. Each call must be matched by DecrementLockDepth or ReleaseLockDepth, which
-    /// call rt() when the depth returns to zero.
+    /// call FreeStoredHandle() when the depth returns to zero.
     /// </summary>
     [DebuggerStepThrough]
     internal static unsafe void EnsureStoredObject()
@@ -1147,7 +1150,7 @@ internal partial class Module1
         {
             object lockObject = new object();
             StoredHandle = null;
-            rr(lockObject);
+            AllocStoredHandle(lockObject);
             LockDepth = 0;
         }
         LockDepth++;
@@ -1155,7 +1158,7 @@ internal partial class Module1
 
     /// <summary>
     /// The depth reaches zero only after every EnsureStoredObject call has been matched. That is
-    /// the only point where rt() runs.
+    /// the only point where FreeStoredHandle() runs.
     /// </summary>
     [DebuggerStepThrough]
     internal static void DecrementLockDepth()
@@ -1163,20 +1166,20 @@ internal partial class Module1
         LockDepth--;
         if (LockDepth == 0)
         {
-            rt();
+            FreeStoredHandle();
         }
     }
 
     [DebuggerStepThrough]
     internal static void EnterStoredLock()
     {
-        Monitor.Enter(rs());
+        Monitor.Enter(GetStoredTarget());
     }
 
     [DebuggerStepThrough]
     internal static void ExitStoredLock()
     {
-        Monitor.Exit(rs());
+        Monitor.Exit(GetStoredTarget());
     }
 
     /// <summary>
@@ -1190,7 +1193,7 @@ internal partial class Module1
         bool entered = false;
         if (HasStoredObject())
         {
-            Monitor.Enter(rs());
+            Monitor.Enter(GetStoredTarget());
             entered = true;
         }
         return entered;
@@ -1203,7 +1206,7 @@ internal partial class Module1
         bool exited = false;
         if (HasStoredObject())
         {
-            Monitor.Exit(rs());
+            Monitor.Exit(GetStoredTarget());
             exited = true;
         }
         return exited;
@@ -1223,7 +1226,7 @@ internal partial class Module1
         LockDepth--;
         if (LockDepth == 0)
         {
-            rt();
+            FreeStoredHandle();
         }
     }
 
@@ -1306,13 +1309,13 @@ internal partial class Module1
     internal static unsafe sbyte* GetLogicErrorMessage(
         NativeCpp.logic_error* pstr)
     {
-        return xi((NativeCpp.ab*)((byte*)pstr + 12));
+        return c_str((NativeCpp.ab*)((byte*)pstr + 12));
     }
 
     internal static unsafe sbyte* GetRuntimeErrorMessage(
         NativeCpp.runtime_error* pstr)
     {
-        return xi((NativeCpp.ab*)((byte*)pstr + 12));
+        return c_str((NativeCpp.ab*)((byte*)pstr + 12));
     }
 
     /// <summary>
@@ -1362,7 +1365,7 @@ internal partial class Module1
             }
             finally
             {
-                xk(lockId);
+                _lock(lockId);
                 locked = true;
             }
             while (FacetListHead != null)
@@ -1378,20 +1381,20 @@ internal partial class Module1
         {
             if (locked)
             {
-                xl(lockId);
+                _unlock(lockId);
             }
         }
     }
 
     /// <summary>
-    /// Bit 1 of flags also frees the node's memory after sx runs. Without that bit the memory stays
-    /// allocated.
+    /// Bit 1 of flags also frees the node's memory after FacetNodeDestructor runs. Without that bit
+    /// the memory stays allocated.
     /// </summary>
     internal static unsafe void* DestroyFacetNode(
         NativeCpp._Fac_node* param0, 
         uint flags)
     {
-        sx(param0);
+        FacetNodeDestructor(param0);
         if ((flags & 1u) != 0u)
         {
             delete((void*)param0);
@@ -1549,12 +1552,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Forwards to tc with the same object, viewed as the file interface type.
+    /// Forwards to CloseBaseFileInterface with the same object, viewed as the file interface type.
     /// </summary>
     internal static unsafe void CloseFileInterface(
         SIFile* _this)
     {
-        tc((SIFileInterface*)_this);
+        CloseBaseFileInterface((SIFileInterface*)_this);
     }
 
     [SpecialName]
@@ -1666,13 +1669,13 @@ internal partial class Module1
 
     /// <summary>
     /// The requested size is current count plus in_lNbElem. For example, a count of 5 and a request
-    /// of 3 asks un for room for 8.
+    /// of 3 asks ResizeFloatArray for room for 8.
     /// </summary>
     internal static unsafe int ReserveFloats(
         FloatArray* _this, 
         int in_lNbElem)
     {
-        int result = un(_this, (*(int*)_this) + in_lNbElem);
+        int result = ResizeFloatArray(_this, (*(int*)_this) + in_lNbElem);
         return result;
     }
 
@@ -1683,13 +1686,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Forwards to ady with the same arguments.
+    /// Forwards to FindSubstring with the same arguments.
     /// </summary>
     internal static unsafe sbyte* strstr(
         sbyte* _Str, 
         sbyte* _SubStr)
     {
-        sbyte* result = ady(_Str, _SubStr);
+        sbyte* result = FindSubstring(_Str, _SubStr);
         return result;
     }
 
@@ -1720,7 +1723,7 @@ internal partial class Module1
         string result = "";
         // The scene's own file path comes from the parser object, read as a CSIBCString at the
         // start of that object.
-        string scenePath = new string(aas(AsStringFromParser(aar(in_pScene))));
+        string scenePath = new string(GetText(AsStringFromParser(GetParser(in_pScene))));
         string[] sceneParts = scenePath.Split(new char[] { '\\' });
         string[] pathParts = in_Path.Split(new char[] { '\\' });
         // Counts leading ".." parts only; the loop stops at the first part that is anything else.
@@ -1761,8 +1764,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Resets all three fields before the optional reserve, so ux never sees uninitialised memory.
-    /// A count of 0 or less leaves the array empty with no buffer.
+    /// Resets all three fields before the optional reserve, so ResizeStringArray never sees
+    /// uninitialised memory. A count of 0 or less leaves the array empty with no buffer.
     /// </summary>
     internal static unsafe StringArray* InitStringArray(
         StringArray* _this, 
@@ -1773,7 +1776,7 @@ internal partial class Module1
         *(void**)((byte*)_this + 8) = null;
         if (in_lNbElem > 0)
         {
-            ux(_this, in_lNbElem);
+            ResizeStringArray(_this, in_lNbElem);
         }
         return _this;
     }
@@ -1815,7 +1818,7 @@ internal partial class Module1
         StringArray* _this, 
         int in_lNbElem)
     {
-        int result = ux(_this, (*(int*)_this) + in_lNbElem);
+        int result = ResizeStringArray(_this, (*(int*)_this) + in_lNbElem);
         return result;
     }
 
@@ -1889,7 +1892,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Fields are cleared before vk runs, for the same reason as InitStringArray.
+    /// Fields are cleared before ResizeIntList runs, for the same reason as InitStringArray.
     /// </summary>
     internal static unsafe IntList* InitIntList(
         IntList* _this, 
@@ -1900,7 +1903,7 @@ internal partial class Module1
         *(void**)((byte*)_this + 8) = null;
         if (in_lNbElem > 0)
         {
-            vk(_this, in_lNbElem);
+            ResizeIntList(_this, in_lNbElem);
         }
         return _this;
     }
@@ -1926,7 +1929,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Fields are cleared before vo runs. A size of 0 or less leaves the list empty.
+    /// Fields are cleared before ResizeFloatList runs. A size of 0 or less leaves the list empty.
     /// </summary>
     internal static unsafe FloatList* InitFloatList(
         FloatList* _this, 
@@ -1937,7 +1940,7 @@ internal partial class Module1
         *(void**)((byte*)_this + 8) = null;
         if (in_lNbElem > 0)
         {
-            vo(_this, in_lNbElem);
+            ResizeFloatList(_this, in_lNbElem);
         }
         return _this;
     }
@@ -1981,7 +1984,7 @@ internal partial class Module1
         PtrList* _this, 
         int in_lNewNbElem)
     {
-        int result = vz(_this, in_lNewNbElem, 2);
+        int result = ResizePtrList(_this, in_lNewNbElem, 2);
         return result;
     }
 
@@ -2049,7 +2052,7 @@ internal partial class Module1
         FiList* _this, 
         int in_lNewNbElem)
     {
-        int result = wo(_this, in_lNewNbElem, 2);
+        int result = ResizeFiList(_this, in_lNewNbElem, 2);
         return result;
     }
 
@@ -2057,7 +2060,7 @@ internal partial class Module1
         FjList* _this, 
         int in_lNewNbElem)
     {
-        int result = wp(_this, in_lNewNbElem, 2);
+        int result = ResizeFjList(_this, in_lNewNbElem, 2);
         return result;
     }
 
@@ -2065,7 +2068,7 @@ internal partial class Module1
         FkList* _this, 
         int in_lNewNbElem)
     {
-        int result = wq(_this, in_lNewNbElem, 2);
+        int result = ResizeFkList(_this, in_lNewNbElem, 2);
         return result;
     }
 
@@ -2073,7 +2076,7 @@ internal partial class Module1
         FlList* _this, 
         int in_lNewNbElem)
     {
-        int result = wr(_this, in_lNewNbElem, 2);
+        int result = ResizeFlList(_this, in_lNewNbElem, 2);
         return result;
     }
 
