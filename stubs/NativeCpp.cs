@@ -10,7 +10,7 @@ namespace NativeCpp
         }
     }
 
-    public struct ab
+    public struct basic_string
     {
     }
 

@@ -45,7 +45,7 @@ internal partial class Module1
     public static extern void InitializeDefaultAppDomain();
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void InitializeModule(b.LanguageSupport* p0);
+    public static extern unsafe void InitializeModule(ModuleStartup.LanguageSupport* p0);
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void OnLastReferenceReleased();

@@ -21,17 +21,17 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static int ExitSignaled;
     [FixedAddressValueType]
-    internal static b.Progress.State ExitState;
+    internal static ModuleStartup.Progress.State ExitState;
     [FixedAddressValueType]
     internal static bool CallbackPending;
     [FixedAddressValueType]
-    internal static b.Progress.State InitState;
+    internal static ModuleStartup.Progress.State InitState;
     [FixedAddressValueType]
     internal static int ExitRegistered;
     [FixedAddressValueType]
-    internal static b.Progress.State LoadState;
+    internal static ModuleStartup.Progress.State LoadState;
     [FixedAddressValueType]
-    internal static b.Progress.State UnloadState;
+    internal static ModuleStartup.Progress.State UnloadState;
     [FixedAddressValueType]
     internal static uint __exit_list_size_app_domain;
     /// <summary>
@@ -97,13 +97,13 @@ internal partial class Module1
     public static extern unsafe NativeCpp.locale.facet* xf(NativeCpp.locale.facet* p0);
     [DllImport("msvcp90d.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe NativeCpp.ab* xg(NativeCpp.ab* p0, NativeCpp.ab* p1);
+    public static extern unsafe NativeCpp.basic_string* xg(NativeCpp.basic_string* p0, NativeCpp.basic_string* p1);
     [DllImport("msvcp90d.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void xh(NativeCpp.ab* p0);
+    public static extern unsafe void xh(NativeCpp.basic_string* p0);
     [DllImport("msvcp90d.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* c_str(NativeCpp.ab* p0);
+    public static extern unsafe sbyte* c_str(NativeCpp.basic_string* p0);
     [DllImport("msvcr90d.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* @new(uint p0);
@@ -852,29 +852,29 @@ internal partial class Module1
 
     internal static void ResetLoadState()
     {
-        LoadState = default(b.Progress.State);
+        LoadState = default(ModuleStartup.Progress.State);
     }
 
     internal static void ResetInitState()
     {
-        InitState = default(b.Progress.State);
+        InitState = default(ModuleStartup.Progress.State);
     }
 
     internal static void ResetUnloadState()
     {
-        UnloadState = default(b.Progress.State);
+        UnloadState = default(ModuleStartup.Progress.State);
     }
 
     internal static void ResetExitState()
     {
-        ExitState = default(b.Progress.State);
+        ExitState = default(ModuleStartup.Progress.State);
     }
 
     /// <summary>
     /// Stores the failure message in the handle slot first, then calls qn.
     /// </summary>
     internal static unsafe void OnAppDomainInitFailed(
-        b.LanguageSupport* p0)
+        ModuleStartup.LanguageSupport* p0)
     {
         SetHandleMessage((HandleSlot*)p0, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeDefaultAppDomain();
@@ -886,7 +886,7 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     internal static unsafe void OnUnloadRegistrationFailed(
-        b.LanguageSupport* p0)
+        ModuleStartup.LanguageSupport* p0)
     {
         SetHandleMessage((HandleSlot*)p0, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUnloadHandler(new EventHandler(OnAppDomainExit));
@@ -952,7 +952,7 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
     internal static unsafe void ReleaseOnFailure(
-        b.LanguageSupport* p0, 
+        ModuleStartup.LanguageSupport* p0, 
         Exception innerException)
     {
         // Any failure during cleanup is reported to ReportCleanupFailure together with the original
@@ -984,7 +984,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     internal static unsafe void RunStartup(
-        b.LanguageSupport* p0)
+        ModuleStartup.LanguageSupport* p0)
     {
         bool referenceTaken = false;
         RuntimeHelpers.PrepareConstrainedRegions();
@@ -1027,15 +1027,15 @@ internal partial class Module1
     /// Gives the language-support block its GC handle in its first slot. DisposeLanguageSupport
     /// must free it.
     /// </summary>
-    internal static unsafe b.LanguageSupport* CreateLanguageSupport(
-        b.LanguageSupport* param0)
+    internal static unsafe ModuleStartup.LanguageSupport* CreateLanguageSupport(
+        ModuleStartup.LanguageSupport* param0)
     {
         AllocGcHandle((HandleSlot*)param0);
         return param0;
     }
 
     internal static unsafe void DisposeLanguageSupport(
-        b.LanguageSupport* param0)
+        ModuleStartup.LanguageSupport* param0)
     {
         FreeGcHandle((HandleSlot*)param0);
     }
@@ -1272,7 +1272,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static System.ModuleHandle GetThisModuleHandle()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(ModuleStartup.ThisModule).Module.ModuleHandle;
     }
 
     /// <summary>
@@ -1309,13 +1309,13 @@ internal partial class Module1
     internal static unsafe sbyte* GetLogicErrorMessage(
         NativeCpp.logic_error* pstr)
     {
-        return c_str((NativeCpp.ab*)((byte*)pstr + 12));
+        return c_str((NativeCpp.basic_string*)((byte*)pstr + 12));
     }
 
     internal static unsafe sbyte* GetRuntimeErrorMessage(
         NativeCpp.runtime_error* pstr)
     {
-        return c_str((NativeCpp.ab*)((byte*)pstr + 12));
+        return c_str((NativeCpp.basic_string*)((byte*)pstr + 12));
     }
 
     /// <summary>

@@ -16,7 +16,7 @@ internal struct HandleSlot
     internal unsafe void* Handle;
 }
 
-namespace b
+namespace ModuleStartup
 {
     internal static class Progress
     {
