@@ -871,9 +871,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Stores the failure message in the handle slot first, then calls qn.
+    /// Stores the failure message in the handle slot first, then calls InitializeDefaultAppDomain.
     /// </summary>
-    internal static unsafe void OnAppDomainInitFailed(
+    internal static unsafe void RunDefaultAppDomainInitialization(
         ModuleStartup.LanguageSupport* p0)
     {
         SetHandleMessage((HandleSlot*)p0, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
@@ -885,7 +885,7 @@ internal partial class Module1
     /// handler.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe void OnUnloadRegistrationFailed(
+    internal static unsafe void RunUnloadRegistration(
         ModuleStartup.LanguageSupport* p0)
     {
         SetHandleMessage((HandleSlot*)p0, "The C++ module failed to load during registration for the unload events.\n");
