@@ -107,8 +107,7 @@ namespace XW4XNA
                     {
                         if (l_Keyframe.Time > l_Animation.Duration)
                         {
-                            System.TimeSpan l_Time = l_Keyframe.Time;
-                            l_Animation.Duration = l_Time;
+                            l_Animation.Duration = l_Keyframe.Time;
                         }
                     }
                 }
@@ -241,9 +240,6 @@ namespace XW4XNA
                 return;
             }
 
-            // Get the number of transformation animation channels
-            int l_NbAnimations = FTKUtil.FTKTemplateUtility.GetNbAnimations(FTKUtil.FTKModelUtility.GetCrosswalkTemplate(in_pCrosswalkNode));
-                
             // Create a new animation clip
             if (in_Root.Animations.ContainsKey(AnimationClipName))
             {
@@ -266,12 +262,7 @@ namespace XW4XNA
         /// <returns>A CLR String</returns>
         public unsafe static System.String CSIBCString2String(CSIBCString* in_FTKString)
         {
-            System.String l_name = null;
-
-            l_name = new System.String(FTKUtil.FTKUtil.CSIBCString2FixString(in_FTKString));
-            System.String l_name2 = l_name;
-
-            return l_name2;
+            return new System.String(FTKUtil.FTKUtil.CSIBCString2FixString(in_FTKString));
         }
 
 
@@ -285,15 +276,11 @@ namespace XW4XNA
             int l_Index;
             Microsoft.Xna.Framework.Content.Pipeline.Graphics.MaterialContent l_Material = null;
 
-            Microsoft.Xna.Framework.Content.Pipeline.Graphics.MaterialContent[] l_MaterialLibrary = null;
-
-            l_MaterialLibrary = m_MaterialLibrary;
-
             // Linear search by exact, case-sensitive name. m_MaterialLibrary must already be
             // filled, which means the material conversion has to run first.
-            for (l_Index = 0; l_Index < l_MaterialLibrary.Length; l_Index++)
+            for (l_Index = 0; l_Index < m_MaterialLibrary.Length; l_Index++)
             {
-                l_Material = l_MaterialLibrary[l_Index];
+                l_Material = m_MaterialLibrary[l_Index];
                 if (l_Material.Name == l_Name)
                 {
                     return l_Material;

@@ -69,11 +69,8 @@ namespace XW4XNA
                 {
                     // Transform is the mesh's local transform, not its absolute one. Vertices are
                     // baked by it, and then it is reset to identity so it is not applied twice.
-                    Matrix l_WorldSpace = l_Mesh.Transform;
-
-                    MeshHelper.TransformScene(l_Mesh, l_WorldSpace);
-                    Matrix l_Identity = Matrix.Identity;
-                    l_Mesh.Transform = l_Identity;
+                    MeshHelper.TransformScene(l_Mesh, l_Mesh.Transform);
+                    l_Mesh.Transform = Matrix.Identity;
                 }
                 FreezeMeshTransform(l_child);
             }
