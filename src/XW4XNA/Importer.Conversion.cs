@@ -194,7 +194,7 @@ namespace XW4XNA
 
                 // Normals, texture coordinates and colors, where both the shape and the triangles
                 // have them.
-                for (int l_Type = 1; l_Type < 4; ++l_Type)
+                for (int l_Type = (int)CSLXSISubComponentAttributeList.EAttributeType.NORMAL; l_Type <= (int)CSLXSISubComponentAttributeList.EAttributeType.COLOR; ++l_Type)
                 {
                     CSLXSISubComponentAttributeList* l_pList = l_ppAttributeLists[l_Type];
                     int* l_pIndices = l_pTriangles->ppIndices[l_Type];
