@@ -709,16 +709,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsDllMainReasonSet()
     {
-        int reasonSet;
-        if (__native_dllmain_reason == 0xffffffff)
-        {
-            reasonSet = 0;
-        }
-        else
-        {
-            reasonSet = 1;
-        }
-        return (byte)reasonSet != 0;
+        return __native_dllmain_reason != 0xffffffff;
     }
 
     /// <summary>
@@ -727,7 +718,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsDllMainProcessAttach()
     {
-        return (byte)((__native_dllmain_reason == 1u) ? 1 : 0) != 0;
+        return __native_dllmain_reason == 1u;
     }
 
     /// <summary>
@@ -737,22 +728,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsDllMainProcessDetach()
     {
-        return (byte)((__native_dllmain_reason == 0) ? 1 : 0) != 0;
+        return __native_dllmain_reason == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsVcclritReasonSet()
     {
-        int reasonSet;
-        if (__native_vcclrit_reason == 0xffffffff)
-        {
-            reasonSet = 0;
-        }
-        else
-        {
-            reasonSet = 1;
-        }
-        return (byte)reasonSet != 0;
+        return __native_vcclrit_reason != 0xffffffff;
     }
 
     /// <summary>
@@ -762,42 +744,15 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsUnexpectedStartupState()
     {
-        int dllMainSet;
         if (__native_dllmain_reason == 0xffffffff)
         {
-            dllMainSet = 0;
+            return true;
         }
-        else
-        {
-            dllMainSet = 1;
-        }
-        if ((byte)dllMainSet == 0)
+        if (__native_vcclrit_reason != 0xffffffff)
         {
             return true;
         }
-        int vcclritSet;
-        if (__native_vcclrit_reason == 0xffffffff)
-        {
-            vcclritSet = 0;
-        }
-        else
-        {
-            vcclritSet = 1;
-        }
-        if ((byte)vcclritSet != 0)
-        {
-            return true;
-        }
-        int unexpected;
-        if ((byte)((__native_dllmain_reason == 1u) ? 1 : 0) == 0 && (byte)((__native_dllmain_reason == 0) ? 1 : 0) == 0)
-        {
-            unexpected = 1;
-        }
-        else
-        {
-            unexpected = 0;
-        }
-        return (byte)unexpected != 0;
+        return __native_dllmain_reason != 1u && __native_dllmain_reason != 0;
     }
 
     /// <summary>
@@ -806,7 +761,7 @@ internal partial class Module1
     internal static unsafe int KeepAliveStub(
         void* cookie)
     {
-        System.GC.KeepAlive((object)int.MaxValue);
+        System.GC.KeepAlive(int.MaxValue);
         return 0;
     }
 
@@ -817,16 +772,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsStartupInProgress()
     {
-        int inProgress;
-        if (qj() && !ho || qk() && !hq && __native_startup_state == default(__enative_startup_state))
-        {
-            inProgress = 1;
-        }
-        else
-        {
-            inProgress = 0;
-        }
-        return (byte)inProgress != 0;
+        return qj() && !ho || qk() && !hq && __native_startup_state == default(__enative_startup_state);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -937,7 +883,7 @@ internal partial class Module1
             // after the callback.
             bool lastReference = (Interlocked.Decrement(ref ReferenceCount) == 0);
             _app_exit_callback();
-            if ((byte)(lastReference ? 1 : 0) != 0)
+            if (lastReference)
             {
                 OnLastReferenceReleased();
             }
@@ -972,7 +918,7 @@ internal partial class Module1
         }
         catch
         {
-            ReportCleanupFailure(innerException, (Exception)null);
+            ReportCleanupFailure(innerException, null);
         }
     }
 
@@ -1017,9 +963,9 @@ internal partial class Module1
         {
             if (referenceTaken)
             {
-                ReleaseOnFailure(p0, (Exception)null);
+                ReleaseOnFailure(p0, null);
             }
-            ReportModuleLoadFailure(GetHandleMessage((HandleSlot*)p0), (Exception)null);
+            ReportModuleLoadFailure(GetHandleMessage((HandleSlot*)p0), null);
         }
     }
 
@@ -1048,7 +994,7 @@ internal partial class Module1
     internal static unsafe HandleSlot* AllocGcHandle(
         HandleSlot* param0)
     {
-        IntPtr handle = (IntPtr)GCHandle.Alloc((object)null);
+        IntPtr handle = (IntPtr)GCHandle.Alloc(null);
         *(void**)param0 = handle.ToPointer();
         return param0;
     }
@@ -1078,7 +1024,7 @@ internal partial class Module1
     {
         IntPtr pointer = new IntPtr(*(void**)param0);
         GCHandle handle = (GCHandle)pointer;
-        handle.Target = (object)format;
+        handle.Target = format;
         return param0;
     }
 
@@ -1103,11 +1049,11 @@ internal partial class Module1
         if (StoredHandle != null)
         {
             IntPtr pointer = new IntPtr(StoredHandle);
-            return (ValueType)GCHandle.FromIntPtr(pointer);
+            return GCHandle.FromIntPtr(pointer);
         }
         else
         {
-            return (ValueType)null;
+            return null;
         }
     }
 
@@ -1126,16 +1072,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasStoredObject()
     {
-        int present;
-        if (GetStoredTarget() == null)
-        {
-            present = 0;
-        }
-        else
-        {
-            present = 1;
-        }
-        return (byte)present != 0;
+        return GetStoredTarget() != null;
     }
 
     /// <summary>
@@ -1238,9 +1175,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_m()
     {
-        bool expected = true;
         int result = 0;
-        if (EnsureAndCheckStoredObject() == expected)
+        if (EnsureAndCheckStoredObject())
         {
             IntPtr ptr = Marshal.AllocHGlobal(128);
             __onexitbegin_m = (delegate*<void>*)_encode_pointer(ptr.ToPointer());
@@ -1258,8 +1194,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain()
     {
-        bool expected = true;
-        if (EnsureAndCheckStoredObject() == expected)
+        if (EnsureAndCheckStoredObject())
         {
             IntPtr ptr = Marshal.AllocHGlobal(128);
             __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(ptr.ToPointer());
@@ -1397,9 +1332,9 @@ internal partial class Module1
         FacetNodeDestructor(param0);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)param0);
+            delete(param0);
         }
-        return (void*)param0;
+        return param0;
     }
 
     /// <summary>
@@ -1428,7 +1363,7 @@ internal partial class Module1
             }
             else
             {
-                result = (NativeCpp._Fac_node*)null;
+                result = null;
                 constructed = true;
             }
         }
@@ -1436,7 +1371,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)node);
+                delete(node);
             }
         }
         FacetListHead = result;
@@ -1653,7 +1588,7 @@ internal partial class Module1
         float* key)
     {
         int result;
-        float* found = (float*)bsearch((void*)key, *(void**)((byte*)_this + 8), (uint)(*(int*)_this), 4u, *(void**)((byte*)_this + 12));
+        float* found = (float*)bsearch(key, *(void**)((byte*)_this + 8), (uint)(*(int*)_this), 4u, *(void**)((byte*)_this + 12));
         if (found != null)
         {
             // Pointer subtraction gives the element index, not a byte offset.
