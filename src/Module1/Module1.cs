@@ -820,9 +820,9 @@ internal partial class Module1
     /// Stores the failure message in the handle slot first, then calls InitializeDefaultAppDomain.
     /// </summary>
     internal static unsafe void RunDefaultAppDomainInitialization(
-        ModuleStartup.LanguageSupport* p0)
+        ModuleStartup.LanguageSupport* _this)
     {
-        SetHandleMessage((HandleSlot*)p0, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetHandleMessage((HandleSlot*)_this, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeDefaultAppDomain();
     }
 
@@ -832,9 +832,9 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     internal static unsafe void RunUnloadRegistration(
-        ModuleStartup.LanguageSupport* p0)
+        ModuleStartup.LanguageSupport* _this)
     {
-        SetHandleMessage((HandleSlot*)p0, "The C++ module failed to load during registration for the unload events.\n");
+        SetHandleMessage((HandleSlot*)_this, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUnloadHandler(new EventHandler(OnAppDomainExit));
     }
 
@@ -898,7 +898,7 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
     internal static unsafe void ReleaseOnFailure(
-        ModuleStartup.LanguageSupport* p0, 
+        ModuleStartup.LanguageSupport* _this, 
         Exception innerException)
     {
         // Any failure during cleanup is reported to ReportCleanupFailure together with the original
@@ -930,13 +930,13 @@ internal partial class Module1
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     internal static unsafe void RunStartup(
-        ModuleStartup.LanguageSupport* p0)
+        ModuleStartup.LanguageSupport* _this)
     {
         bool referenceTaken = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            SetHandleMessage((HandleSlot*)p0, "The C++ module failed to load.\n");
+            SetHandleMessage((HandleSlot*)_this, "The C++ module failed to load.\n");
             // The increment and the flag are set inside a finally block so that a thread abort
             // cannot land between them. Otherwise the count and referenceTaken could disagree, and
             // the cleanup would skip a decrement or make an extra one.
@@ -949,23 +949,23 @@ internal partial class Module1
                 Interlocked.Increment(ref ReferenceCount);
                 referenceTaken = true;
             }
-            InitializeModule(p0);
+            InitializeModule(_this);
         }
         catch (Exception startupException)
         {
             if (referenceTaken)
             {
-                ReleaseOnFailure(p0, startupException);
+                ReleaseOnFailure(_this, startupException);
             }
-            ReportModuleLoadFailure(GetHandleMessage((HandleSlot*)p0), startupException);
+            ReportModuleLoadFailure(GetHandleMessage((HandleSlot*)_this), startupException);
         }
         catch
         {
             if (referenceTaken)
             {
-                ReleaseOnFailure(p0, null);
+                ReleaseOnFailure(_this, null);
             }
-            ReportModuleLoadFailure(GetHandleMessage((HandleSlot*)p0), null);
+            ReportModuleLoadFailure(GetHandleMessage((HandleSlot*)_this), null);
         }
     }
 
@@ -974,16 +974,16 @@ internal partial class Module1
     /// must free it.
     /// </summary>
     internal static unsafe ModuleStartup.LanguageSupport* CreateLanguageSupport(
-        ModuleStartup.LanguageSupport* param0)
+        ModuleStartup.LanguageSupport* _this)
     {
-        AllocGcHandle((HandleSlot*)param0);
-        return param0;
+        AllocGcHandle((HandleSlot*)_this);
+        return _this;
     }
 
     internal static unsafe void DisposeLanguageSupport(
-        ModuleStartup.LanguageSupport* param0)
+        ModuleStartup.LanguageSupport* _this)
     {
-        FreeGcHandle((HandleSlot*)param0);
+        FreeGcHandle((HandleSlot*)_this);
     }
 
     /// <summary>
@@ -992,11 +992,11 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     internal static unsafe HandleSlot* AllocGcHandle(
-        HandleSlot* param0)
+        HandleSlot* _this)
     {
         IntPtr handle = (IntPtr)GCHandle.Alloc(null);
-        *(void**)param0 = handle.ToPointer();
-        return param0;
+        *(void**)_this = handle.ToPointer();
+        return _this;
     }
 
     /// <summary>
@@ -1005,12 +1005,12 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     internal static unsafe void FreeGcHandle(
-        HandleSlot* param0)
+        HandleSlot* _this)
     {
-        IntPtr pointer = new IntPtr(*(void**)param0);
+        IntPtr pointer = new IntPtr(*(void**)_this);
         GCHandle handle = (GCHandle)pointer;
         handle.Free();
-        *(void**)param0 = null;
+        *(void**)_this = null;
     }
 
     /// <summary>
@@ -1019,22 +1019,22 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     internal static unsafe HandleSlot* SetHandleMessage(
-        HandleSlot* param0, 
+        HandleSlot* _this, 
         string format)
     {
-        IntPtr pointer = new IntPtr(*(void**)param0);
+        IntPtr pointer = new IntPtr(*(void**)_this);
         GCHandle handle = (GCHandle)pointer;
         handle.Target = format;
-        return param0;
+        return _this;
     }
 
     /// <summary>
     /// Returns null if no message has been stored, because the handle starts with a null target.
     /// </summary>
     internal static unsafe string GetHandleMessage(
-        HandleSlot* param0)
+        HandleSlot* _this)
     {
-        IntPtr pointer = new IntPtr(*(void**)param0);
+        IntPtr pointer = new IntPtr(*(void**)_this);
         GCHandle handle = (GCHandle)pointer;
         return (string)handle.Target;
     }
@@ -1231,10 +1231,10 @@ internal partial class Module1
     /// </summary>
     [SpecialName]
     internal static unsafe NativeCpp._Container_base_aux* AssignContainerBase(
-        NativeCpp._Container_base_aux* param0, 
+        NativeCpp._Container_base_aux* _this, 
         NativeCpp._Container_base_aux* source)
     {
-        return param0;
+        return _this;
     }
 
     /// <summary>
@@ -1272,13 +1272,13 @@ internal partial class Module1
     /// 8-byte size used in AddFacet.
     /// </summary>
     internal static unsafe NativeCpp._Fac_node* InitFacetNode(
-        NativeCpp._Fac_node* param0, 
+        NativeCpp._Fac_node* _this, 
         NativeCpp._Fac_node* _Nextarg, 
         NativeCpp.locale.facet* _Facptrarg)
     {
-        *(NativeCpp._Fac_node**)param0 = _Nextarg;
-        *(NativeCpp.locale.facet**)((byte*)param0 + 4) = _Facptrarg;
-        return param0;
+        *(NativeCpp._Fac_node**)_this = _Nextarg;
+        *(NativeCpp.locale.facet**)((byte*)_this + 4) = _Facptrarg;
+        return _this;
     }
 
     /// <summary>
@@ -1326,15 +1326,15 @@ internal partial class Module1
     /// the memory stays allocated.
     /// </summary>
     internal static unsafe void* DestroyFacetNode(
-        NativeCpp._Fac_node* param0, 
+        NativeCpp._Fac_node* _this, 
         uint flags)
     {
-        FacetNodeDestructor(param0);
+        FacetNodeDestructor(_this);
         if ((flags & 1u) != 0u)
         {
-            delete(param0);
+            delete(_this);
         }
-        return param0;
+        return _this;
     }
 
     /// <summary>
@@ -1379,10 +1379,10 @@ internal partial class Module1
 
     [SpecialName]
     internal static unsafe NativeCpp.NativeCppLayout* AssignLayout(
-        NativeCpp.NativeCppLayout* param0, 
+        NativeCpp.NativeCppLayout* _this, 
         NativeCpp.NativeCppLayout* source)
     {
-        return param0;
+        return _this;
     }
 
     /// <summary>
@@ -1497,10 +1497,10 @@ internal partial class Module1
 
     [SpecialName]
     internal static unsafe CSLStringProxy* AssignStringProxy(
-        CSLStringProxy* param0, 
+        CSLStringProxy* _this, 
         CSLStringProxy* in_ToCopy)
     {
-        return param0;
+        return _this;
     }
 
     /// <summary>
@@ -1761,16 +1761,16 @@ internal partial class Module1
     /// Reads a stored pointer at byte 104 of the mesh. The vertex list pointer is at byte 108.
     /// </summary>
     internal static unsafe CSLXSIShape* GetShapeFromMesh(
-        CSLXSIMesh* p0)
+        CSLXSIMesh* _this)
     {
-        CSLXSIShape* result = *(CSLXSIShape**)((byte*)p0 + 104);
+        CSLXSIShape* result = *(CSLXSIShape**)((byte*)_this + 104);
         return result;
     }
 
     internal static unsafe CSLXSIVertexList* GetVertexListFromMesh(
-        CSLXSIMesh* p0)
+        CSLXSIMesh* _this)
     {
-        CSLXSIVertexList* result = *(CSLXSIVertexList**)((byte*)p0 + 108);
+        CSLXSIVertexList* result = *(CSLXSIVertexList**)((byte*)_this + 108);
         return result;
     }
 
@@ -1778,9 +1778,9 @@ internal partial class Module1
     /// The attribute type is read as an int at byte 112 of the list.
     /// </summary>
     internal static unsafe CSLXSISubComponentAttributeList.EAttributeType GetAttributeType(
-        CSLXSISubComponentAttributeList* p0)
+        CSLXSISubComponentAttributeList* _this)
     {
-        CSLXSISubComponentAttributeList.EAttributeType result = (CSLXSISubComponentAttributeList.EAttributeType)(*(int*)((byte*)p0 + 112));
+        CSLXSISubComponentAttributeList.EAttributeType result = (CSLXSISubComponentAttributeList.EAttributeType)(*(int*)((byte*)_this + 112));
         return result;
     }
 
@@ -1789,9 +1789,9 @@ internal partial class Module1
     /// stays valid only as long as the list does.
     /// </summary>
     internal static unsafe AttributeStorage* GetAttributeStorage(
-        CSLXSISubComponentAttributeList* p0)
+        CSLXSISubComponentAttributeList* _this)
     {
-        AttributeStorage* result = (AttributeStorage*)((byte*)p0 + 96);
+        AttributeStorage* result = (AttributeStorage*)((byte*)_this + 96);
         return result;
     }
 
@@ -1799,9 +1799,9 @@ internal partial class Module1
     /// The material pointer is at byte 164 of the triangle list.
     /// </summary>
     internal static unsafe CSLBaseMaterial* GetMaterialFromTriangles(
-        CSLXSITriangleList* p0)
+        CSLXSITriangleList* _this)
     {
-        CSLBaseMaterial* result = *(CSLBaseMaterial**)((byte*)p0 + 164);
+        CSLBaseMaterial* result = *(CSLBaseMaterial**)((byte*)_this + 164);
         return result;
     }
 
