@@ -1,5 +1,5 @@
-// Stand-in for the scene toolkit: its reader of .dae (COLLADA 1.4) files (the subset in
-// README.md), which fills the same objects as the .xsi reader.
+// Stand-in for the scene toolkit: its reader of .dae (COLLADA 1.4) files, which fills the same
+// objects as the .xsi reader.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,5 +1,5 @@
-// Stand-in for the scene toolkit's image classes: its reader of .pic files (the format in
-// README.md) and the pixel map it fills.
+// Stand-in for the scene toolkit's image classes: its reader of .pic files and the pixel map it
+// fills.
 using System.IO;
 using System.Runtime.InteropServices;
 

@@ -1,5 +1,5 @@
-// Stand-in for the scene toolkit: its reader of .xsi text files (the subset in README.md), which
-// parses the file into a tree of templates and builds the scene's objects from it.
+// Stand-in for the scene toolkit: its reader of .xsi text files, which parses the file into a
+// tree of templates and builds the scene's objects from it.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
