@@ -118,7 +118,7 @@ static unsafe class COLLADAReader
             List<float> l_Keys = new List<float>();
             for (int i = 0; i < l_Times.Length; i++)
             {
-                l_Keys.Add(l_Times[i] * 30);
+                l_Keys.Add(l_Times[i] * in_pScene->fFrameRate);
                 l_Keys.Add(l_Outputs[i]);
             }
             CSLTemplate.EFCurveInterpolationType l_Interpolation = l_SamplerSource("INTERPOLATION").Element(l_Ns + "Name_array").Value.Trim().StartsWith("STEP") ? CSLTemplate.EFCurveInterpolationType.CONSTANT : CSLTemplate.EFCurveInterpolationType.LINEAR;
@@ -245,8 +245,8 @@ static unsafe class COLLADAReader
         List<XElement> l_Inputs = l_Primitives.SelectMany(l_Primitive => l_Primitive.Elements(in_Ns + "input")).OrderBy(l_Input => (int?)l_Input.Attribute("set") ?? 0).ToList();
 
         CSLXSISubComponentAttributeList** l_ppAttributeLists = XSIReader.NewAttributeLists(in_pScene);
-        string[] l_Sources = new string[4];
-        for (int l_Type = 0; l_Type < 4; l_Type++)
+        string[] l_Sources = new string[s_Semantics.Length];
+        for (int l_Type = 0; l_Type < s_Semantics.Length; l_Type++)
         {
             XElement l_Input = l_Inputs.FirstOrDefault(l_Element => (string)l_Element.Attribute("semantic") == s_Semantics[l_Type]);
             if (l_Input == null)
@@ -254,7 +254,7 @@ static unsafe class COLLADAReader
                 continue;
             }
             l_Sources[l_Type] = (string)l_Input.Attribute("source");
-            XElement l_Source = in_Find(l_Type == 0 ? (string)in_Find(l_Sources[0]).Elements(in_Ns + "input").First(l_Position => (string)l_Position.Attribute("semantic") == "POSITION").Attribute("source") : l_Sources[l_Type]);
+            XElement l_Source = in_Find(l_Type == (int)CSLXSISubComponentAttributeList.EAttributeType.POSITION ? (string)in_Find(l_Sources[l_Type]).Elements(in_Ns + "input").First(l_Position => (string)l_Position.Attribute("semantic") == "POSITION").Attribute("source") : l_Sources[l_Type]);
             float[] l_Values = Floats(l_Source.Element(in_Ns + "float_array"));
             int l_Stride = (int?)l_Source.Descendants(in_Ns + "accessor").First().Attribute("stride") ?? 1;
             List<float> l_List = new List<float>();
@@ -264,7 +264,7 @@ static unsafe class COLLADAReader
                 {
                     // The file's t counts up from the bottom row; a missing alpha is opaque.
                     float l_Value = i < l_Stride ? l_Values[l_Start + i] : 1;
-                    l_List.Add(l_Type == 2 && i == 1 ? 1 - l_Value : l_Value);
+                    l_List.Add(l_Type == (int)CSLXSISubComponentAttributeList.EAttributeType.TEXCOORD && i == 1 ? 1 - l_Value : l_Value);
                 }
             }
             l_ppAttributeLists[l_Type] = XSIReader.NewAttributeList(in_pScene, l_List.Count / CSLXSISubComponentAttributeList.Dimensions[l_Type], l_List);
